@@ -79,7 +79,7 @@ public class LevelManager : MonoBehaviour {
 
 		carSpawn.SetActive(true);
 		
-		GameObject.Find ("Camera").GetComponent<CameraFollow>().playerCar=carSpawn.transform;
+		GameObject.Find ("Camera").GetComponent<FollowCamera>().target=carSpawn;
 		
 		if(GameObject.Find("GamePlay")!=null)
 		{
