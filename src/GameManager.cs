@@ -32,8 +32,8 @@ public class GameManager
 	
 	public void remove_ads ()
 	{
-		
-		
+		PlayerPrefs.SetInt ("RemoveAds", 1);
+		PlayerPrefs.Save ();
 	}
 
 

@@ -28,12 +28,12 @@ public class MainMenuUI : MonoBehaviour {
 				AudioListener.pause=false;
 
 				// RateUs counts menu visits and starts at 0, so the first visit never prompts.
-				// With isRate at 1 (set by RateUsNow), the dialog opens when the count is a
-				// multiple of 7, for example 7, 14, 21.
+				// Until the player has rated (isRate 0; RateUsNow sets 1), the dialog opens when
+				// the count is a multiple of 7, for example 7, 14, 21.
 				if (Preferences.Instance.RateUs == 0) {
 
 						rateUsDial.SetActive (false);
-				} else if (Preferences.Instance.isRate == 1) {
+				} else if (Preferences.Instance.isRate == 0) {
 						if (Preferences.Instance.RateUs % 7 == 0) {
 								rateUsDial.SetActive (true);
 								isMainMenuEnable = false;
@@ -56,6 +56,7 @@ public class MainMenuUI : MonoBehaviour {
 
 				string subject = MyEscapeURL ("Feedback: Offroad Hill Climb Jeep Simulator | Verision 1.0 | Google Play");
 				string body = MyEscapeURL ("");
+				Application.OpenURL ("mailto:?subject=" + subject + "&body=" + body);
 
 
 		}
@@ -160,8 +161,12 @@ public class MainMenuUI : MonoBehaviour {
 
 		public void RemoveAds()
 		{
+				if (AppStore.Buy ("remove_ads"))
+						GameManager.Instance.remove_ads ();
 		}
 	public void Restore()
 	{
+		if (AppStore.Restore ("remove_ads"))
+			GameManager.Instance.remove_ads ();
 	}
 }
