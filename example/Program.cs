@@ -249,7 +249,7 @@ public static class Host
 			Box ("CheckP" + i, level, "Untagged", 100 * i - 100, 50).AddComponent<LEVELCOMPLETEION1> ();
 			levels.Levels.Add (level);
 		}
-		levels.spawnPoints = Enumerable.Range (0, 5).Select (i => Box ("Spawn" + (i + 1), null, "Untagged", 100 * i, -20).transform).ToArray ();
+		levels.spawnPoints = Enumerable.Range (0, 5).Select (i => Box ("Spawn" + (i + 1), null, "Untagged", 0, 20 * i).transform).ToArray ();
 		GameObject Car (string name)
 		{
 			var car = Make (name, null, false);
@@ -276,8 +276,8 @@ public static class Host
 		var parking = Make ("GamePlay", null, false);
 		levels.parkingobj = parking;
 		var bays = parking.AddComponent<Parking> ();
-		Box ("Bay1", parking, "parkingCollider1", 400, -2, 3);
-		Box ("Bay2", parking, "parkingCollider2", 400, 2, 3);
+		Box ("Bay1", parking, "parkingCollider1", 0, 98, 3);
+		Box ("Bay2", parking, "parkingCollider2", 0, 102, 3);
 		bays.progressbar = Make ("ProgressBar", ui, false);
 		bays.inner = Make ("Inner", bays.progressbar).transform;
 		bays.level5completion = Make ("Level5Completion", ui, false);

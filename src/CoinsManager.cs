@@ -33,7 +33,7 @@ public class CoinsManager : MonoBehaviour
 	void Update ()
 	{
 		// Pushes the coin count every frame to the checkpoint for the current level. Levels
-		// outside 1 to 5 get nothing, and a missing CheckP object throws.
+		// outside 1 to 6 get nothing, and a missing CheckP object throws.
 		switch (Preferences.Instance.Level) {
 		case 1:
 			GameObject.Find ("CheckP1").SendMessage ("xyz", coins);
@@ -49,6 +49,9 @@ public class CoinsManager : MonoBehaviour
 			break;
 		case 5:
 			GameObject.Find ("CheckP5").SendMessage ("xyz", coins);
+			break;
+		case 6:
+			GameObject.Find ("CheckP6").SendMessage ("xyz", coins);
 			break;
 		}
 	}

@@ -73,6 +73,21 @@ public class GameLogic : MonoBehaviour
     
 
    
+    /// <summary>
+    /// Repeated every second from Start: once the clock has run out, shows the time-up dialog and
+    /// freezes the clock, the car and the game until OnPlayed.
+    /// </summary>
+    void timer ()
+    {
+        if (RemainingTime.TimeInSeconds <= 0)
+        {
+            GameOverDialTime.SetActive (true);
+            RemainingTime.IsPaused = true;
+            FindObjectOfType<RCCCarControllerV2> ().gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+            Time.timeScale = 0f;
+        }
+    }
+
     public void addtimer ()
 	{
 	
@@ -223,9 +238,6 @@ public class GameLogic : MonoBehaviour
 			GameObject.Find ("Gear Shifting AudioSource").GetComponent<AudioSource> ().Stop ();
 			
 		}
-		
-		// This call has no null check, so it throws if the skid source is missing.
-		GameObject.Find ("Skid Sound AudioSource").GetComponent<AudioSource> ().Stop ();
         
      
         GameObject.Find("BG").GetComponent<AudioSource>().Stop();

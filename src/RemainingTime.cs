@@ -38,6 +38,9 @@ public class RemainingTime : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
+		// The pause is static as well, so it is cleared here, or a level that ended paused would
+		// leave the next one's clock stopped.
+		IsPaused = false;
 
 		// Levels 1 to 5 get 90 s and level 6 gets 100 s. Other levels keep the previous static
 		// value.
