@@ -97,6 +97,8 @@ public static class Host
 			s += " [" + slider.value + "]";
 		if (g.GetComponent<Image> () is Image image)
 			s += " <" + (image.enabled ? image.sprite?.name ?? "image" : "hidden") + (image.fillAmount < 1 ? " " + image.fillAmount : "") + ">";
+		if (t.localScale.x != 1)
+			s += " (scale " + t.localScale.x + ")";
 		if (g.GetComponent<Button> () is { enabled: false })
 			s += " (disabled)";
 		Console.WriteLine (s);
@@ -280,6 +282,7 @@ public static class Host
 		Box ("Bay2", parking, "parkingCollider2", 0, 102, 3);
 		bays.progressbar = Make ("ProgressBar", ui, false);
 		bays.inner = Make ("Inner", bays.progressbar).transform;
+		bays.inner.localScale = new Vector3 (0, 1, 1);
 		bays.level5completion = Make ("Level5Completion", ui, false);
 
 		var camera = Make ("Camera").AddComponent<FollowCamera> ();
@@ -304,6 +307,7 @@ public static class Host
 		Box ("Coin5", null, "Coin5");
 		Box ("FuelTank", null, "FuelTank");
 		Box ("Garage").AddComponent<Garage> ();
+		Box ("Garage2").AddComponent<Garage> ();
 		Box ("Hurdle").AddComponent<Hurdle> ();
 		Make ("MonsterTruck");
 		Box ("Water").AddComponent<GameOverOnwater> ();

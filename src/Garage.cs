@@ -17,8 +17,7 @@ public class Garage : MonoBehaviour
 		// destroyed.
 		if (other.gameObject.CompareTag ("CarMainCollider") && Player.Instance.isDamaged  && CoinsManager.Instance.coins >= 50) {
 			Player.Instance.damagerbar.value = 21f;
-			// isDamaged is left true here, not cleared.
-			Player.Instance.isDamaged = true;
+			Player.Instance.isDamaged = false;
 			Player.Instance.RCCcarcarcontroller.repairNow = true;
 				Player.Instance.RCCcarcarcontroller.Damage ();
 				CoinsManager.Instance.UseCoin (50);

@@ -1,20 +1,8 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class DriveTests : Game
 {
-	// Through the menus into the drive, on the level and car given.
-	protected void Drive (int level, int car = 0)
-	{
-		Run ("click Menu1 OnNextMenu", "click MainMenuUI Play", level == 1 ? "click LevelSelect Level1" : "click LevelSelection Level" + level);
-		for (int i = 0; i < car; i++)
-			Run ("click CarSelection Next");
-		Run ("click CarSelection Pla1y", "wait 0.1", "click InstructionsManager CloseInstruction" + level);
-	}
-
-	static string Label (string name) => Find (name).GetComponent<Text> ().text;
-
 	[Fact]
 	public void ALevelStartsWithItsCarCameraInstructionsAndClock ()
 	{

@@ -40,6 +40,14 @@ public abstract class Game : IDisposable
 			Host.Command (command);
 	}
 
+	// Through the menus into the drive on that level, with the first car, and past the instructions.
+	protected void Drive (int level)
+	{
+		Run ("click Menu1 OnNextMenu", "click MainMenuUI Play", level == 1 ? "click LevelSelect Level1" : "click LevelSelection Level" + level);
+		Run ("click CarSelection Pla1y", "wait 0.1", "click InstructionsManager CloseInstruction" + level);
+	}
+
+	protected static string Label (string name) => Find (name).GetComponent<UnityEngine.UI.Text> ().text;
 	protected static GameObject Find (string name) => GameObject.Find (name);
 	protected static bool Shown (string name) => GameObject.Find (name) != null;
 
