@@ -268,7 +268,10 @@ public static class Host
 			Box ("FrontBox", car, "carCollider1", 0, 2);
 			Box ("RearBox", car, "carCollider2", 0, -2);
 			Box ("coll", car);
-			Add<AudioSource> ("Engine Sound AudioSource", Make ("All Audio Sources", car));
+			var sounds = Make ("All Audio Sources", car);
+			// Only the monster truck has skid and gear sounds.
+			foreach (var sound in name == "monstertruck" ? new [] { "Engine Sound AudioSource", "Skid Sound AudioSource", "Gear Shifting AudioSource" } : new [] { "Engine Sound AudioSource" })
+				Add<AudioSource> (sound, sounds);
 			return car;
 		}
 		levels.PickTruck = Car ("PickTruck");
