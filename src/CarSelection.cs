@@ -52,6 +52,11 @@ public class CarSelection : MonoBehaviour
 		price [1] = 1500;
 
 		ButtonsOnStart ();
+		// A restored car 1 or 2 gets the price, lock, play button and arrows that Next gives it.
+		if (carIndex > 0) {
+			carIndex--;
+			Next ();
+		}
   
   
 	}

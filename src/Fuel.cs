@@ -50,6 +50,9 @@ public class Fuel : MonoBehaviour
 	{
 
 		fuelbar = 20f;
+		// A refill starts the drain again, which stops once the tank is empty.
+		CancelInvoke ("UtilizeFuel");
+		InvokeRepeating ("UtilizeFuel", 1, 4);
 	}
 
 	void UtilizeFuel ()
@@ -59,8 +62,8 @@ public class Fuel : MonoBehaviour
 			fuelbar -= 0.6f;
 			
 		} else {
-			// Once empty this branch repeats every tick, starting a new Wait and a new game-over
-			// message each time.
+			// Once empty, the drain stops and one game over follows.
+			CancelInvoke ("UtilizeFuel");
 			StartCoroutine (Wait ());
 		}
 		

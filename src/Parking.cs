@@ -115,8 +115,10 @@ public class Parking : MonoBehaviour {
 		if (!isKeepingIntersectinC1)
 		{
 			// Re-checks the overlap flags after one second, during which Update keeps refreshing
-			// them.
+			// them; one check at a time.
+			isKeepingIntersectinC1 = true;
 			yield return new WaitForSeconds(1f);
+			isKeepingIntersectinC1 = false;
 			
 			if (isIntersectingFront && isIntersectingRear)
 			{
@@ -132,7 +134,8 @@ public class Parking : MonoBehaviour {
 
 				Debug.Log("Parked!!!!!! ");
 			}
-			else
+			// Leaving the bays completes the level only once the car has stayed parked.
+			else if (oneTime)
 			{
 
 				GameObject.Find("GameLogic").SendMessage("OnLevelComplete", 0, SendMessageOptions.DontRequireReceiver);	

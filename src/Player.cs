@@ -56,6 +56,8 @@ public class Player : MonoBehaviour
     {
 			isDamaged = true;
 			Debug.Log("ok");
+			// An empty bar has sent its game over already.
+			if(damagerbar.value==0) return;
 			damagerbar.value--;
 			if(damagerbar.value==0)
 			{

@@ -124,5 +124,9 @@ public class MenuTests : Game
 		Run ("wait 0.1");
 		Assert.Equal (4, Application.loadedLevel);
 		Assert.True (Shown ("jeepvan"));
+		PlayerPrefs.SetInt ("selectedCar", 2);
+		Run ("click GameLogic BuyCar");
+		Assert.Equal ("1500", Find ("Price").GetComponent<Text> ().text);
+		Assert.True (Shown ("monstertruck") && Shown ("Locked") && Shown ("Pre") && !Shown ("Pla1y") && !Shown ("Next"));
 	}
 }

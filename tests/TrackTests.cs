@@ -68,9 +68,14 @@ public class TrackTests : Game
 		Assert.True (Shown ("Bay1"));
 		Run ("wait 3");
 		Assert.False (Shown ("ProgressBar") || Shown ("Level5Completion"));
+		Run ("move PickTruck 0 0 100", "wait 0.5", "move PickTruck 0 0 0", "wait 1");
+		Assert.False (Shown ("ProgressBar") || Shown ("LevelCompleteDialog"));
 		Run ("move PickTruck 0 0 100", "wait 1.5");
 		Assert.True (Shown ("ProgressBar"));
 		Run ("wait 3");
 		Assert.True (Shown ("Level5Completion"));
+		Assert.False (Shown ("LevelCompleteDialog"));
+		Run ("move PickTruck 0 0 0", "wait 1");
+		Assert.True (Shown ("LevelCompleteDialog"));
 	}
 }
