@@ -128,7 +128,7 @@ public class CarSelection : MonoBehaviour
 			}
 			
 			// Car n costs price[n-1]; for example, car 2 shows 1500.
-			priceOfCoins.text =int.Parse(price [carIndex - 1].ToString()).ToString ();
+			priceOfCoins.text =price [carIndex - 1].ToString ();
 		
 			
 			
@@ -260,10 +260,10 @@ public class CarSelection : MonoBehaviour
 				locked.SetActive (true);
 				buy.SetActive (true);
 			}
-			priceOfCoins.text = int.Parse (price [carIndex - 1].ToString()).ToString ();
+			priceOfCoins.text = price [carIndex - 1].ToString ();
 		} else {
             
-			priceOfCoins.text = (0).ToString();
+			priceOfCoins.text = "0";
 		}
 
 

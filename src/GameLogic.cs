@@ -259,11 +259,9 @@ public class GameLogic : MonoBehaviour
 			nextMission.SetActive (false);
 			buycar.SetActive (true);
 		}
-		int levelunlock = Preferences.Instance.LevelUnlock;
-
 		// Unlocks the next level only the first time the highest unlocked level is cleared, capped
 		// at 6.
-		if (Preferences.Instance.Level == levelunlock && Preferences.Instance.Level < 6) {
+		if (Preferences.Instance.Level == Preferences.Instance.LevelUnlock && Preferences.Instance.Level < 6) {
 			Preferences.Instance.LevelUnlock++;
 		}
 		LevelCompleteDial.SetActive (true);

@@ -33,12 +33,12 @@ public class LevelManager : MonoBehaviour {
 
 		if(Preferences.Instance.Level <= Levels.Count)
 		{
-			Levels[Preferences.Instance.Level-1].gameObject.SetActive(true);
+			Levels[Preferences.Instance.Level-1].SetActive(true);
 		}
 
 		else
 		{
-			Levels[Levels.Count-1].gameObject.SetActive(true);
+			Levels[Levels.Count-1].SetActive(true);
 		}
 
 		// Only level 5 uses the parking area.
@@ -60,9 +60,7 @@ public class LevelManager : MonoBehaviour {
 	/// </summary>
 	public void SetCarToSpawn()
 	{
-		int index=GameManager.Instance.carIndex;
-
-		switch(index)
+		switch(GameManager.Instance.carIndex)
 		{
 			case 0:
 			carSpawn= PickTruck ;

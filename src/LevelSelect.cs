@@ -27,11 +27,11 @@ public class LevelSelect : MonoBehaviour {
 
 						if(i<Preferences.Instance.LevelUnlock)
 						{
-								selectionButtons [i].GetComponent<Button> ().enabled = true;
+								selectionButtons [i].enabled = true;
 						}
 						else
 						{
-								selectionButtons [i].GetComponent<Button> ().enabled = false;
+								selectionButtons [i].enabled = false;
 								// Each locked button needs a child named "Lock" that has an Image.
 								selectionButtons[i].gameObject.transform.FindChild("Lock").GetComponent<Image>().sprite=lockSprite;
 								selectionButtons[i].gameObject.transform.FindChild("Lock").GetComponent<Image>().enabled=true;

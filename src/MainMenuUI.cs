@@ -143,7 +143,7 @@ public class MainMenuUI : MonoBehaviour {
 		public void RateUsNow ()
 		{
 		GetComponent<AudioSource> ().Play ();
-				Preferences.Instance.isRate = (1);
+				Preferences.Instance.isRate = 1;
 
 				Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.offroad.jeep.driving.simulator.fast4x4.adventure");
 				rateUsDial.SetActive (false);

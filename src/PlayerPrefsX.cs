@@ -13,7 +13,7 @@ public class PlayerPrefsX
 	public static bool GetBool(string name)
 	{
 		// A missing key or any stored value other than 1 reads as false.
-		return PlayerPrefs.GetInt(name) == 1 ? true : false;
+		return PlayerPrefs.GetInt(name) == 1;
 	}
 	
 	public static bool GetBool(string name, bool defaultValue)
