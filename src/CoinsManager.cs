@@ -36,22 +36,22 @@ public class CoinsManager : MonoBehaviour
 		// outside 1 to 6 get nothing, and a missing CheckP object throws.
 		switch (Preferences.Instance.Level) {
 		case 1:
-			GameObject.Find ("CheckP1").SendMessage ("xyz", coins);
+			GameObject.Find ("CheckP1").SendMessage ("SetCoins", coins);
 			break;
 		case 2:
-			GameObject.Find ("CheckP2").SendMessage ("xyz", coins);
+			GameObject.Find ("CheckP2").SendMessage ("SetCoins", coins);
 			break;
 		case 3:
-			GameObject.Find ("CheckP3").SendMessage ("xyz", coins);
+			GameObject.Find ("CheckP3").SendMessage ("SetCoins", coins);
 			break;
 		case 4:
-			GameObject.Find ("CheckP4").SendMessage ("xyz", coins);
+			GameObject.Find ("CheckP4").SendMessage ("SetCoins", coins);
 			break;
 		case 5:
-			GameObject.Find ("CheckP5").SendMessage ("xyz", coins);
+			GameObject.Find ("CheckP5").SendMessage ("SetCoins", coins);
 			break;
 		case 6:
-			GameObject.Find ("CheckP6").SendMessage ("xyz", coins);
+			GameObject.Find ("CheckP6").SendMessage ("SetCoins", coins);
 			break;
 		}
 	}

@@ -9,12 +9,12 @@ using UnityEngine.UI;
 public class Damage : MonoBehaviour
 {
 
-	bool flag;
+	bool isCoolingDown;
 	public Slider obj;
 	public float damageBar = 21f;
 	void Start ()
 	{
-		flag = false;
+		isCoolingDown = false;
 
 	}
 
@@ -29,11 +29,11 @@ public class Damage : MonoBehaviour
 
 	void OnCollisionEnter (Collision other)
 	{
-		// The flag and the disabled "coll" collider block repeat damage for 3 seconds after a hit.
-		if (flag == false)
+		// isCoolingDown and the disabled "coll" collider block repeat damage for 3 seconds after a hit.
+		if (isCoolingDown == false)
 
 		{
-			flag = true;
+			isCoolingDown = true;
 		
 
 			DamageBar ();
@@ -52,14 +52,14 @@ public class Damage : MonoBehaviour
     IEnumerator Wait()
     {
         yield return new WaitForSeconds(3f);
-        flag =false;
+        isCoolingDown =false;
 		GameObject.Find("coll").GetComponent<BoxCollider>().enabled = true;
 
     }
     IEnumerator resetGameover()
     {
         yield return new WaitForSeconds( 0.01f);
-        flag = true;
+        isCoolingDown = true;
         
 
     }

@@ -43,7 +43,7 @@ public class LEVELCOMPLETEION1 : MonoBehaviour {
 	/// <summary>
 	/// Sets the coin value that the trigger will store.
 	/// </summary>
-	public void xyz(int n)
+	public void SetCoins(int n)
 	{
 		c=n;
 	}
